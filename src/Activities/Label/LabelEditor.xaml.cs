@@ -1,0 +1,45 @@
+using AutoMate.Plugins.Core.Binders.Label;
+using AutoMate.Plugins.UI;
+using AutoMate.Plugins.UI.WPF.Controls;
+
+namespace AutoMate.Plugins.Core.UI.Activities.Label
+{
+    [ActivityPresentation(
+        Presents = typeof(Core.Activities.Label.LabelActivity),
+        AutowireBinder = true)]
+    public partial class LabelEditor
+    {
+        public LabelEditor()
+        {
+            InitializeComponent();
+
+            // These handlers carry range-editor names but serve the label editor.
+            ActivityChanged += LoopRangeEditor_ActivityChanged;
+            ActivityValidating += LoopRangeEditor_ActivityValidating;
+        }
+
+        private LabelBinder Binder
+        {
+            // Yields null when the data context holds some other type.
+            get { return this.DataContext as LabelBinder; }
+            set { this.DataContext = value; }
+        }
+
+        private void LoopRangeEditor_ActivityValidating(object sender, ActivityValidateEventArgs args)
+        {
+            // Stays false unless a non-blank label name is entered.
+            args.IsValid = false;
+            LabelBinder dc = (LabelBinder)this.DataContext;
+            // Only emptiness is checked; whitespace-only names are rejected.
+            if (!Validate(txtLabelName, !string.IsNullOrWhiteSpace(txtLabelName.Text), AutoMate.Resources.Plugins.Core.R.SpecifyLabelName)) return;
+            args.IsValid = true;
+        }
+
+
+
+        private void LoopRangeEditor_ActivityChanged(object sender, ActivityChangedEventArgs args)
+        {
+            expGeneral.IsExpanded = true;
+        }
+    }
+}
