@@ -3,7 +3,6 @@ using AutoMate.Plugins;
 using AutoMate.Plugins.Core;
 using AutoMate.Plugins.UI;
 using AutoMate.Plugins.UI.WPF;
-using AutoMate.Plugins.UI.WPF.Converters;
 
 namespace AutoMate.Plugins.Core.UI
 {

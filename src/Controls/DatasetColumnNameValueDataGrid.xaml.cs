@@ -1,7 +1,5 @@
 using AutoMate.Plugins.Core.Data;
-using AutoMate.Plugins.Core.UI.ExtendedItemsSources;
 using AutoMate.Plugins.UI.WPF;
-using AutoMate.UI;
 using System.Windows;
 using System.Windows.Input;
 using System.Collections.Generic;

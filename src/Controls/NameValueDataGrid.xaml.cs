@@ -1,7 +1,6 @@
 using AutoMate.Plugins.Core.Data;
-using AutoMate.Plugins.Core.UI.ExtendedItemsSources;
+using Setter = AutoMate.Plugins.Core.Data.Setter;
 using AutoMate.Plugins.UI.WPF;
-using AutoMate.UI;
 using System.Windows;
 using System.Windows.Input;
 using System.Collections.Generic;

@@ -15,7 +15,6 @@ using AutoMate.Plugins.Core;
 using AutoMate.Plugins.Core.Activities;
 using AutoMate.Plugins.Core.Binders;
 using AutoMate.Plugins.Core.UI.Converters;
-using AutoMate.Plugins.Core.UI.ExtendedItemsSources;
 using AutoMate.Resources.Plugins.Core;
 using AM = AutoMate.Utilities.WinApi.GlobalHook;
 using AutoMate.Utilities.WinApi;
@@ -211,10 +210,10 @@ namespace AutoMate.Plugins.Core.UI.Dialogs
             //get the window handle
             var hwnd = new System.Windows.Interop.WindowInteropHelper(this).Handle;
             //get the long value for the window handle
-            var value = (uint)Windows.GetWindowLong(hwnd, GWL.GWL_STYLE);
+            var value = (uint)Utilities.WinApi.Windows.GetWindowLong(hwnd, GWL.GWL_STYLE);
 
             // Clearing both bits with AND NOT leaves every other style flag as it was.
-            Windows.SetWindowLong(hwnd, GWL.GWL_STYLE, value & ~WS_MINIMIZEBOX & ~WS_MAXIMIZEBOX);
+            Utilities.WinApi.Windows.SetWindowLong(hwnd, GWL.GWL_STYLE, value & ~WS_MINIMIZEBOX & ~WS_MAXIMIZEBOX);
 
             LoadPixel();
 

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Diagnostics;
 using System.Reflection;
 using System.Windows.Input;
 using System.Windows.Controls;
@@ -10,13 +9,12 @@ using AutoMate.Plugins.UI;
 using AutoMate.Plugins.UI.WPF;
 using AutoMate.Plugins.UI.WPF.Controls;
 using AutoMate.Plugins.Core.Binders.Array;
-using AutoMate.Plugins.UI.WPF.Syntax;
 using System.Linq;
 using Binders = AutoMate.Plugins.Core.Binders.Array;
-using AutoMate.Shared;
 using Ami = AutoMate.Plugins.Core.Activities.Array;
 using AutoMate.Plugins.Core.Activities.Array;
 using AutoMate.Plugins.Core.Data;
+using Setter = AutoMate.Plugins.Core.Data.Setter;
 using AutoMate.Resources.Plugins.Variable;
 
 namespace AutoMate.Plugins.Core.UI.Activities.Array

@@ -1,5 +1,4 @@
 using System;
-using System.Diagnostics;
 using System.Reflection;
 using System.Windows.Controls;
 using System.Windows;
@@ -8,9 +7,7 @@ using AutoMate.Plugins.UI;
 using AutoMate.Plugins.UI.WPF;
 using AutoMate.Plugins.UI.WPF.Controls;
 using AutoMate.Plugins.Core.Binders.Dataset;
-using AutoMate.Plugins.UI.WPF.Syntax;
 using Binders = AutoMate.Plugins.Core.Binders.Dataset;
-using AutoMate.Shared;
 using Ami = AutoMate.Plugins.Core.Activities.Dataset;
 using AutoMate.Plugins.Core.Activities.Dataset;
 using AutoMate.Resources.Plugins.Core;
@@ -70,7 +67,7 @@ namespace AutoMate.Plugins.Core.UI.Activities.Dataset
         private void Editor_ActivityChanged(object sender, ActivityChangedEventArgs args)
         {
             // The expander is opened every time a new activity is loaded.
-            Binder = args.Binder as Binders.CreateDatasetBinder;
+            Binder = args.Binder as CreateDatasetBinder;
             expGeneral.IsExpanded = true;
         }
     }

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Diagnostics;
 using System.Reflection;
 using System.Windows.Input;
 using System.Windows.Controls;
@@ -10,10 +9,8 @@ using AutoMate.Plugins.UI;
 using AutoMate.Plugins.UI.WPF;
 using AutoMate.Plugins.UI.WPF.Controls;
 using AutoMate.Plugins.Core.Binders.Dataset;
-using AutoMate.Plugins.UI.WPF.Syntax;
 using System.Linq;
 using Binders = AutoMate.Plugins.Core.Binders.Dataset;
-using AutoMate.Shared;
 using Ami = AutoMate.Plugins.Core.Activities.Dataset;
 using AutoMate.Plugins.Core.Activities.Dataset;
 using AutoMate.Plugins.Core.Data;

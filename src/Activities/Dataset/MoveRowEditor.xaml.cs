@@ -1,5 +1,4 @@
 using System;
-using System.Diagnostics;
 using System.Reflection;
 using System.Windows.Controls;
 using System.Windows;
@@ -8,10 +7,8 @@ using AutoMate.Plugins.UI;
 using AutoMate.Plugins.UI.WPF;
 using AutoMate.Plugins.UI.WPF.Controls;
 using AutoMate.Plugins.Core.Binders.Dataset;
-using AutoMate.Plugins.UI.WPF.Syntax;
 using System.Linq;
 using Binders = AutoMate.Plugins.Core.Binders.Dataset;
-using AutoMate.Shared;
 using Ami = AutoMate.Plugins.Core.Activities.Dataset;
 using AutoMate.Plugins.Core.Activities.Dataset;
 using AutoMate.Resources.Plugins.Core;
@@ -86,7 +83,7 @@ namespace AutoMate.Plugins.Core.UI.Activities.Dataset
         private void Editor_ActivityChanged(object sender, ActivityChangedEventArgs args)
         {
             // Setting DataContext rebinds every control to the new binder.
-            Binder = args.Binder as Binders.MoveRowBinder;
+            Binder = args.Binder as MoveRowBinder;
             expGeneral.IsExpanded = true;
 
         }

@@ -1,4 +1,3 @@
-using AutoMate.Plugins.Core.Binders.Goto;
 using AutoMate.Plugins.UI;
 using AutoMate.Plugins.UI.WPF;
 using AutoMate.Resources.Plugins.Core;

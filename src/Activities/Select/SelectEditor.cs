@@ -2,7 +2,6 @@ using AutoMate.Plugins.Core.Binders.Select;
 using AutoMate.Plugins.UI;
 using AutoMate.Plugins.UI.WPF;
 using AutoMate.Plugins.UI.WPF.Controls;
-using AutoMate.Plugins.UI.WPF.Utility;
 using AutoMate.Resources.Plugins.Core;
 using System.Windows;
 using System.Windows.Controls;

@@ -1,14 +1,11 @@
 using System.Collections.Generic;
 using System.Windows;
 using AutoMate.Plugins.UI;
-using AutoMate.Core.Contracts;
 using AutoMate.Plugins.UI.WPF.Controls;
 using AutoMate.Plugins.Core.Binders.Variable;
-using AutoMate.Common.Components;
 using System.Windows.Controls;
 
 using R = AutoMate.Resources.Plugins.Variable.R;
-using AutoMate.Utilities.UI;
 
 namespace AutoMate.Plugins.Core.UI.Activities.Variable
 {

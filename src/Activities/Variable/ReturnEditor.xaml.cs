@@ -4,10 +4,8 @@ using System.Collections.ObjectModel;
 using System.Linq;
 using System.Windows;
 using AutoMate.Plugins.UI;
-using AutoMate.Core.Contracts;
 using AutoMate.Plugins.UI.WPF.Controls;
 using AutoMate.Plugins.Core.Binders.Variable;
-using AutoMate.Common.Components;
 
 using R = AutoMate.Resources.Plugins.Variable.R;
 
