@@ -62,6 +62,24 @@ namespace AutoMate.Plugins.Core.Binders.Array
 
     public class CreateArrayBinder : ActivityBinder
     {
+        public string OneDim { get; set; } = string.Empty;
+
+        public string TwoDimRow { get; set; } = string.Empty;
+
+        public string TwoDimCol { get; set; } = string.Empty;
+
+        public string ThreeDimRow { get; set; } = string.Empty;
+
+        public string ThreeDimCol { get; set; } = string.Empty;
+
+        public string ThreeDimDepth { get; set; } = string.Empty;
+
+        public string Description { get; set; } = string.Empty;
+
+        public bool Private { get; set; }
+
+        public bool Parameter { get; set; }
+
         public string ArrayName { get; set; } = string.Empty;
 
         public Dimension Dimension { get; set; }
@@ -69,10 +87,15 @@ namespace AutoMate.Plugins.Core.Binders.Array
 
     public class ReDimArrayBinder : ActivityBinder
     {
+        public string ArrayName { get; set; } = string.Empty;
+
+        public string NewSize { get; set; } = string.Empty;
     }
 
     public class SetArrayBinder : ActivityBinder
     {
+        public string ArrayName { get; set; } = string.Empty;
+
         public bool StartIndex { get; set; }
 
         public List<Setter> PropertyList { get; } = new List<Setter>();
@@ -109,29 +132,63 @@ namespace AutoMate.Plugins.Core.Binders.Dataset
 
     public class CloneDatasetBinder : ActivityBinder
     {
+        public string ExistingDatasetName { get; set; } = string.Empty;
+
+        public string DatasetName { get; set; } = string.Empty;
+
+        public string Description { get; set; } = string.Empty;
     }
 
     public class CreateDatasetBinder : ActivityBinder
     {
+        public string DatasetName { get; set; } = string.Empty;
+
+        public string InitialColumns { get; set; } = string.Empty;
+
+        public string Delimiter { get; set; } = string.Empty;
+
+        public string Description { get; set; } = string.Empty;
     }
 
     public class DeleteColumnBinder : ActivityBinder
     {
+        public string DatasetName { get; set; } = string.Empty;
+
+        public string ColumnName { get; set; } = string.Empty;
+
+        public string ColumnIndex { get; set; } = string.Empty;
+
         public NameOrIndexEnum DataSetDeleteColumnBy { get; set; }
     }
 
     public class DeleteRowBinder : ActivityBinder
     {
+        public string DatasetName { get; set; } = string.Empty;
+
+        public string RowIndexes { get; set; } = string.Empty;
+
         public InsertRowLocation InsertRowLocation { get; set; }
     }
 
     public class InsertColumnBinder : ActivityBinder
     {
+        public string DatasetName { get; set; } = string.Empty;
+
+        public string Index { get; set; } = string.Empty;
+
+        public string SortColumn { get; set; } = string.Empty;
+
+        public string NewColumnName { get; set; } = string.Empty;
+
         public InsertColumnLocation InsertColumnLocation { get; set; }
     }
 
     public class InsertRowBinder : ActivityBinder
     {
+        public string DatasetName { get; set; } = string.Empty;
+
+        public string Index { get; set; } = string.Empty;
+
         public InsertRowLocation InsertRowLocation { get; set; }
 
         public List<ColumnSetter> PropertyList { get; } = new List<ColumnSetter>();
@@ -139,6 +196,16 @@ namespace AutoMate.Plugins.Core.Binders.Dataset
 
     public class MoveColumnBinder : ActivityBinder
     {
+        public string DatasetName { get; set; } = string.Empty;
+
+        public string SourceColumnIndex { get; set; } = string.Empty;
+
+        public string SourceColumnNames { get; set; } = string.Empty;
+
+        public string DestColumnIndex { get; set; } = string.Empty;
+
+        public string DestColumnNames { get; set; } = string.Empty;
+
         public NameOrIndexEnum SourceColumnBy { get; set; }
 
         public ColumnLocationEnum MoveToLocation { get; set; }
@@ -146,11 +213,25 @@ namespace AutoMate.Plugins.Core.Binders.Dataset
 
     public class MoveRowBinder : ActivityBinder
     {
+        public string DatasetName { get; set; } = string.Empty;
+
+        public string SourceIndex { get; set; } = string.Empty;
+
+        public string DestIndex { get; set; } = string.Empty;
+
         public InsertRowLocation InsertRowLocation { get; set; }
     }
 
     public class RenameColumnBinder : ActivityBinder
     {
+        public string DatasetName { get; set; } = string.Empty;
+
+        public string RenameByIndex { get; set; } = string.Empty;
+
+        public string ColumnName { get; set; } = string.Empty;
+
+        public string NewColumnName { get; set; } = string.Empty;
+
         public NameOrIndexEnum DataSetRenameColumnBy { get; set; }
     }
 }
@@ -171,11 +252,19 @@ namespace AutoMate.Plugins.Core.Binders.If
 
     public class IfExpressionBinder : ActivityBinder
     {
+        public string SimpleLHS { get; set; } = string.Empty;
+
+        public string SimpleRHS { get; set; } = string.Empty;
+
+        public string ComplexExpr { get; set; } = string.Empty;
+
         public IfExpressionSyntax ExpressionSyntax { get; set; }
     }
 
     public class IfLastStepBinder : ActivityBinder
     {
+        public string ErrorCodes { get; set; } = string.Empty;
+
         public IfLastStepCondition Condition { get; set; }
     }
 }
@@ -184,10 +273,12 @@ namespace AutoMate.Plugins.Core.Binders.Label
 {
     public class GotoBinder : ActivityBinder
     {
+        public string LabelName { get; set; } = string.Empty;
     }
 
     public class LabelBinder : ActivityBinder
     {
+        public string LabelName { get; set; } = string.Empty;
     }
 }
 
@@ -195,11 +286,27 @@ namespace AutoMate.Plugins.Core.Binders.Loop
 {
     public class LoopArrayBinder : ActivityBinder
     {
+        public string ArrayName { get; set; } = string.Empty;
+
+        public string VarName { get; set; } = string.Empty;
+
+        public string Dataset { get; set; } = string.Empty;
+
+        public bool SetIndex { get; set; }
+
         public bool PopulateDataset { get; set; }
     }
 
     public class LoopDatasetBinder : ActivityBinder
     {
+        public string DatasetName { get; set; } = string.Empty;
+
+        public string StartRow { get; set; } = string.Empty;
+
+        public string StopRow { get; set; } = string.Empty;
+
+        public string SortColumn { get; set; } = string.Empty;
+
         public bool UseCustomStartRange { get; set; }
 
         public bool UseCustomStopRange { get; set; }
@@ -209,10 +316,19 @@ namespace AutoMate.Plugins.Core.Binders.Loop
 
     public class LoopExpressionBinder : ActivityBinder
     {
+        public string Expr { get; set; } = string.Empty;
     }
 
     public class LoopRangeBinder : ActivityBinder
     {
+        public string From { get; set; } = string.Empty;
+
+        public string To { get; set; } = string.Empty;
+
+        public string IncrementValue { get; set; } = string.Empty;
+
+        public string VarName { get; set; } = string.Empty;
+
         public bool UseCustomIncrement { get; set; }
 
         public bool SetResultVariable { get; set; }
@@ -257,11 +373,39 @@ namespace AutoMate.Plugins.Core.Binders.Variable
 
     public class CreateArrayBinder : ActivityBinder
     {
+        public string ArrayName { get; set; } = string.Empty;
+
+        public string OneDim { get; set; } = string.Empty;
+
+        public string TwoDimRow { get; set; } = string.Empty;
+
+        public string TwoDimCol { get; set; } = string.Empty;
+
+        public string ThreeDimRow { get; set; } = string.Empty;
+
+        public string ThreeDimCol { get; set; } = string.Empty;
+
+        public string ThreeDimDepth { get; set; } = string.Empty;
+
+        public string Description { get; set; } = string.Empty;
+
+        public bool Private { get; set; }
+
+        public bool Parameter { get; set; }
+
         public Dimension Dimension { get; set; }
     }
 
     public class CreateVariableBinder : ActivityBinder
     {
+        public string Description { get; set; } = string.Empty;
+
+        public bool ReadOnly { get; set; }
+
+        public bool Private { get; set; }
+
+        public bool Parameter { get; set; }
+
         public string VariableName { get; set; } = string.Empty;
 
         public string InitialValue { get; set; } = string.Empty;
@@ -271,23 +415,39 @@ namespace AutoMate.Plugins.Core.Binders.Variable
 
     public class DecrementVariableBinder : ActivityBinder
     {
+        public string DestVar { get; set; } = string.Empty;
+
+        public string DecrementBy { get; set; } = string.Empty;
     }
 
     public class IncrementVariableBinder : ActivityBinder
     {
+        public string DestVar { get; set; } = string.Empty;
+
+        public string IncrementBy { get; set; } = string.Empty;
     }
 
     public class ReDimArrayBinder : ActivityBinder
     {
+        public string ArrayName { get; set; } = string.Empty;
+
+        public string NewSize { get; set; } = string.Empty;
     }
 
     public class ReturnBinder : ActivityBinder
     {
+        public string Value { get; set; } = string.Empty;
+
+        public string DestVar { get; set; } = string.Empty;
+
         public ReturnType ReturnType { get; set; }
     }
 
     public class SetVariableBinder : ActivityBinder
     {
+        public string DestVar { get; set; } = string.Empty;
+
+        public string NewValue { get; set; } = string.Empty;
     }
 }
 
@@ -299,9 +459,13 @@ namespace AutoMate.Plugins.Core.Binders.Wait
 
     public class WaitTimeBinder : ActivityBinder
     {
+        public string WaitUnits { get; set; } = string.Empty;
     }
 
     public class WaitUntilTimeBinder : ActivityBinder
     {
+        public string Time { get; set; } = string.Empty;
+
+        public string Date { get; set; } = string.Empty;
     }
 }
