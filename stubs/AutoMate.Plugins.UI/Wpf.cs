@@ -74,6 +74,33 @@ namespace AutoMate.Plugins.UI.WPF
             element.ClearValue(ToolTipProperty);
         }
 
+        public void RaiseEditorInitialized()
+        {
+            this.EditorInitialized?.Invoke(this, new EditorInitializedEventArgs());
+        }
+
+        public void RaiseActivityChanged(object? binder)
+        {
+            this.ActivityChanged?.Invoke(this, new ActivityChangedEventArgs(binder));
+        }
+
+        public bool RaiseActivityValidating()
+        {
+            var args = new ActivityValidateEventArgs();
+            this.ActivityValidating?.Invoke(this, args);
+            return args.IsValid;
+        }
+
+        public void RaiseActivityChanging(IDictionary<string, object?> parameters)
+        {
+            this.ActivityChanging?.Invoke(this, new ActivityChangingEventArgs(parameters));
+        }
+
+        public void RaiseEditorDestroying()
+        {
+            this.EditorDestroying?.Invoke(this, new EditorDestroyingEventArgs());
+        }
+
         /// <summary>
         /// The host's expression builder is not rebuilt: this stand-in opens nothing.
         /// </summary>
