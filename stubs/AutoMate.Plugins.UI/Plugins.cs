@@ -3,6 +3,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Runtime.InteropServices;
 
 namespace AutoMate.Plugins
 {
@@ -62,13 +63,31 @@ namespace AutoMate.Plugins.UI
 
     public static class IconHelper
     {
-        public static Icon GetSize16(Icon icon) => new Icon(icon, 16, 16);
+        public static Icon GetSize16(Icon icon) => Resize(icon, 16);
 
-        public static Icon GetSize32(Icon icon) => new Icon(icon, 32, 32);
+        public static Icon GetSize32(Icon icon) => Resize(icon, 32);
 
-        public static Icon GetSize48(Icon icon) => new Icon(icon, 48, 48);
+        public static Icon GetSize48(Icon icon) => Resize(icon, 48);
 
-        public static Icon GetSize64(Icon icon) => new Icon(icon, 64, 64);
+        public static Icon GetSize64(Icon icon) => Resize(icon, 64);
+
+        /// <summary>
+        /// Draws the icon's bitmap at the size. The clone owns a copy of the handle, so the
+        /// handle that GetHicon made is destroyed here.
+        /// </summary>
+        private static Icon Resize(Icon icon, int size)
+        {
+            using var source = icon.ToBitmap();
+            using var bitmap = new Bitmap(source, size, size);
+            IntPtr handle = bitmap.GetHicon();
+            using var drawn = Icon.FromHandle(handle);
+            var resized = (Icon)drawn.Clone();
+            DestroyIcon(handle);
+            return resized;
+        }
+
+        [DllImport("user32.dll")]
+        private static extern bool DestroyIcon(IntPtr icon);
     }
 
     public delegate void ActivityChangedEventHandler(object sender, ActivityChangedEventArgs args);
