@@ -455,6 +455,7 @@ namespace AutoMate.Plugins.Core.Binders.Wait
 {
     public class WaitPointerBinder : ActivityBinder
     {
+        public Activities.PointerType PointerType { get; set; } = Activities.PointerType.Arrow;
     }
 
     public class WaitTimeBinder : ActivityBinder

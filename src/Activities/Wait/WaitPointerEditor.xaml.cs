@@ -14,6 +14,7 @@ namespace AutoMate.Plugins.Core.UI.Activities.Wait
 		public WaitPointerEditor()
 		{
 			InitializeComponent();
+			cmbPointerType.ItemsSource = System.Enum.GetValues<Core.Activities.PointerType>();
 
 			ActivityChanged += WaitPointerEditor_ActivityChanged;
 			ActivityValidating += WaitPointerEditor_ActivityValidating;
