@@ -24,7 +24,7 @@ namespace AutoMate.Plugins.Core.UI.Converters
         /// </summary>
         static ImageSource GetImageSource(Icon icon)
         {
-            Bitmap bitmap = icon.ToBitmap();
+            using Bitmap bitmap = icon.ToBitmap();
             MemoryStream ms = new MemoryStream();
             bitmap.Save(ms, ImageFormat.Png);
             ms.Seek(0, SeekOrigin.Begin);

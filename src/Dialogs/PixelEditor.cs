@@ -132,7 +132,8 @@ namespace AutoMate.Plugins.Core.UI.Dialogs
         }
 
         /// <summary>
-        /// Outputs stay -1 when the relative coordinates cannot be found. The label update is
+        /// Outputs stay -1 when the relative coordinates cannot be found; else the label shows
+        /// them and the outputs are the absolute position, which the caller maps. The label is
         /// queued at background priority because global hook callbacks should return quickly.
         /// </summary>
         bool UpdatePosition(out int x, out int y)
@@ -142,15 +143,15 @@ namespace AutoMate.Plugins.Core.UI.Dialogs
             if (PixelActivity.GetRelativeCoordinates(Binder, out x, out y))
             {
                 // Copies taken because out parameters cannot be captured by a lambda.
-                int absX = x;
-                int absY = y;
+                int relX = x;
+                int relY = y;
 
                 Dispatcher.BeginInvoke(new Action(() =>
                 {
-                    tbCoords.Content = string.Format("({0},{1})", absX, absY);
+                    tbCoords.Content = string.Format("({0},{1})", relX, relY);
                 }), DispatcherPriority.Background);
 
-                return true;
+                return PixelActivity.GetCurrentCoordinates(out x, out y);
             }
 
             return false;

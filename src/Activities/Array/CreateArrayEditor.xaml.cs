@@ -28,7 +28,7 @@ namespace AutoMate.Plugins.Core.UI.Activities.Array
             ActivityValidating += Editor_ActivityValidating;
         }
 
-        private List<string> AutoVariables { get; set; }
+        private List<string> AutoVariables { get; set; } = new List<string>();
 
         private CreateArrayBinder Binder
         {
@@ -73,7 +73,7 @@ namespace AutoMate.Plugins.Core.UI.Activities.Array
             }
 
             // If reading the existing variable names throws, the exception is swallowed and
-            // AutoVariables keeps its previous list, which is null on the first validation.
+            // AutoVariables keeps its previous list, which is empty on the first validation.
             try
             {
                 AutoVariables = new List<string>(AutoMateVariables);

@@ -192,7 +192,7 @@ namespace AutoMate.Plugins.Core.UI.Activities.Array
                             }
                             else
                             {
-                                prop1.Value = string.Format(setter.Value, new object[0]);
+                                prop1.Value = setter.Value;
                             }
 
                             propertyDataGrid.NameValueList.Add(prop1);
@@ -219,7 +219,7 @@ namespace AutoMate.Plugins.Core.UI.Activities.Array
                                 }
                                 else
                                 {
-                                    prop1.Value = string.Format(setter.Value, new object[0]);
+                                    prop1.Value = setter.Value;
                                 }
 
                                 propertyDataGrid.NameValueList.Add(prop1);
@@ -250,7 +250,7 @@ namespace AutoMate.Plugins.Core.UI.Activities.Array
                                     }
                                     else
                                     {
-                                        prop1.Value = string.Format(setter.Value, new object[0]);
+                                        prop1.Value = setter.Value;
                                     }
                                     propertyDataGrid.NameValueList.Add(prop1);
                                 }

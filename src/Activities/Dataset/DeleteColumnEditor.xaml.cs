@@ -93,10 +93,9 @@ namespace AutoMate.Plugins.Core.UI.Activities.Dataset
                 if (!string.IsNullOrWhiteSpace(datasetName))
                 {
                     List<string> columnNames = this.GetColumns(datasetName, true).ToList();
-                    // An empty result keeps the previous entries instead of blanking the list.
+                    ColumnNameList.Clear();
                     if (columnNames.Count > 0)
                     {
-                        ColumnNameList.Clear();
                         foreach (string columnName in columnNames)
                         {
                             ColumnNameList.Add(columnName);

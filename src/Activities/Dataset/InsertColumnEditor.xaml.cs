@@ -98,9 +98,9 @@ namespace AutoMate.Plugins.Core.UI.Activities.Dataset
                 if (!string.IsNullOrWhiteSpace(datasetName))
                 {
                     List<string> columnNames = this.GetColumns(datasetName, true).ToList();
+                    ColumnNameList.Clear();
                     if (columnNames.Count > 0)
                     {
-                        ColumnNameList.Clear();
                         foreach (string columnName in columnNames)
                         {
                             ColumnNameList.Add(columnName);

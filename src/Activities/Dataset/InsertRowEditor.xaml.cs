@@ -151,7 +151,7 @@ namespace AutoMate.Plugins.Core.UI.Activities.Dataset
                             }
                             else
                             {
-                                prop.Value = string.Format(setter.Value, new object[0]);
+                                prop.Value = setter.Value;
                             }
                             
                             propertyDataGrid.NameValueList.Add(prop);

@@ -95,11 +95,9 @@ namespace AutoMate.Plugins.Core.UI.Activities.Dataset
                 if (!string.IsNullOrWhiteSpace(datasetName))
                 {
                     List<string> columnNames = this.GetColumns(datasetName, true).ToList();
-                    // When no columns come back the old entries stay, so a stale list can remain
-                    // after switching datasets.
+                    ColumnNameList.Clear();
                     if (columnNames.Count > 0)
                     {
-                        ColumnNameList.Clear();
                         foreach (string columnName in columnNames)
                         {
                             ColumnNameList.Add(columnName);

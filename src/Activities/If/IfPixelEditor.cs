@@ -71,8 +71,8 @@ namespace AutoMate.Plugins.Core.UI.Activities.If
         }
 
         /// <summary>
-        /// Returns the coordinates relative to the binder, or -1,-1 when they cannot be mapped. The
-        /// label is updated at background priority so a hook callback never waits on the redraw.
+        /// Shows the coordinates relative to the binder and returns the absolute ones, which the
+        /// caller maps; -1,-1 when the relative ones cannot be found. The label is updated at background priority so a hook callback never waits on the redraw.
         /// </summary>
         private bool UpdatePosition(out int x, out int y)
         {
@@ -88,7 +88,7 @@ namespace AutoMate.Plugins.Core.UI.Activities.If
                         tbCoords.Content = $"({nx},{ny})";
                     }), DispatcherPriority.Background,
                     new object[] {  });
-                return true;
+                return AutoMate.Plugins.Core.Activities.PixelActivity.GetCurrentCoordinates(out x, out y);
             }
             return false;
         }

@@ -82,10 +82,9 @@ namespace AutoMate.Plugins.Core.UI.Activities.Loop
                 if (!string.IsNullOrWhiteSpace(datasetName))
                 {
                     List<string> columnNames = GetColumns(datasetName,true).ToList();
-                    // An empty result leaves the previous list in place rather than clearing it.
+                    ColumnNameList.Clear();
                     if (columnNames.Count > 0)
                     {
-                        ColumnNameList.Clear();
                         foreach (string columnName in columnNames)
                         {
                             ColumnNameList.Add(columnName);

@@ -65,24 +65,24 @@ namespace AutoMate.Plugins.Core.UI.Activities.Wait
 		private bool UpdatePosition(out int x, out int y)
 		{
 			// Output is -1,-1 when relative coordinates cannot be found, and the method then
-			// returns false.
+			// returns false; else the label shows them and the output is the absolute position.
 			x = y = -1;
 
 			if (PixelActivity.GetRelativeCoordinates(Binder, out x, out y))
 			{
 				// Copies taken before queueing, because out parameters cannot be captured in a
 				// lambda.
-				int absX = x;
-				int absY = y;
+				int relX = x;
+				int relY = y;
 
 				// Queued at Background priority because global hook callbacks arrive often and the
 				// label only needs the latest position.
 				Dispatcher.BeginInvoke((Action)(() =>
 				{
-					tbCoords.Content = string.Format("({0},{1})", absX, absY);
+					tbCoords.Content = string.Format("({0},{1})", relX, relY);
 				}), DispatcherPriority.Background);
 
-				return true;
+				return PixelActivity.GetCurrentCoordinates(out x, out y);
 			}
 
 			return false;
