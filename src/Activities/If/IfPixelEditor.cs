@@ -72,7 +72,8 @@ namespace AutoMate.Plugins.Core.UI.Activities.If
 
         /// <summary>
         /// Shows the coordinates relative to the binder and returns the absolute ones, which the
-        /// caller maps; -1,-1 when the relative ones cannot be found. The label is updated at background priority so a hook callback never waits on the redraw.
+        /// caller maps; -1,-1 when the relative ones cannot be found. The label is updated at
+        /// background priority so a hook callback never waits on the redraw.
         /// </summary>
         private bool UpdatePosition(out int x, out int y)
         {
