@@ -11,13 +11,13 @@ namespace AutoMate.Plugins.Core.UI.Activities.If
         public ElseEditor()
         {
             InitializeComponent();
-            ActivityValidating += new ActivityValidateEventHandler(BreakEditor_ActivityValidating);
+            ActivityValidating += new ActivityValidateEventHandler(ElseEditor_ActivityValidating);
         }
 
         /// <summary>
         /// Always valid, so the step can always be saved.
         /// </summary>
-        void BreakEditor_ActivityValidating(object sender, ActivityValidateEventArgs args)
+        void ElseEditor_ActivityValidating(object sender, ActivityValidateEventArgs args)
         {
             args.IsValid = true;
         }

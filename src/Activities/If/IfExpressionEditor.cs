@@ -16,8 +16,8 @@ namespace AutoMate.Plugins.Core.UI.Activities.If
 		public IfExpressionEditor()
 		{
 			InitializeComponent();
-			ActivityChanged += new ActivityChangedEventHandler(LoopRangeEditor_ActivityChanged);
-			ActivityValidating += new ActivityValidateEventHandler(LoopRangeEditor_ActivityValidating);
+			ActivityChanged += new ActivityChangedEventHandler(IfExpressionEditor_ActivityChanged);
+			ActivityValidating += new ActivityValidateEventHandler(IfExpressionEditor_ActivityValidating);
 		}
 
 
@@ -29,7 +29,7 @@ namespace AutoMate.Plugins.Core.UI.Activities.If
 		/// Which fields are required depends on the syntax: Simple needs both sides, Complex needs
 		/// the single expression, and any other syntax needs neither.
 		/// </summary>
-		private void LoopRangeEditor_ActivityValidating(object sender, ActivityValidateEventArgs args)
+		private void IfExpressionEditor_ActivityValidating(object sender, ActivityValidateEventArgs args)
 		{
 			// Starts invalid so that each early return blocks the save.
 			args.IsValid = false;
@@ -47,7 +47,7 @@ namespace AutoMate.Plugins.Core.UI.Activities.If
 			args.IsValid = true;
 		}
 
-		void LoopRangeEditor_ActivityChanged(object sender, ActivityChangedEventArgs args)
+		void IfExpressionEditor_ActivityChanged(object sender, ActivityChangedEventArgs args)
 		{
 			IfExpressionBinder i = (IfExpressionBinder)args.Binder;
 			expGeneral.IsExpanded = true;

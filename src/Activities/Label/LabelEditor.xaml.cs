@@ -13,9 +13,8 @@ namespace AutoMate.Plugins.Core.UI.Activities.Label
         {
             InitializeComponent();
 
-            // These handlers carry range-editor names but serve the label editor.
-            ActivityChanged += LoopRangeEditor_ActivityChanged;
-            ActivityValidating += LoopRangeEditor_ActivityValidating;
+            ActivityChanged += LabelEditor_ActivityChanged;
+            ActivityValidating += LabelEditor_ActivityValidating;
         }
 
         private LabelBinder Binder
@@ -25,7 +24,7 @@ namespace AutoMate.Plugins.Core.UI.Activities.Label
             set { this.DataContext = value; }
         }
 
-        private void LoopRangeEditor_ActivityValidating(object sender, ActivityValidateEventArgs args)
+        private void LabelEditor_ActivityValidating(object sender, ActivityValidateEventArgs args)
         {
             // Stays false unless a non-blank label name is entered.
             args.IsValid = false;
@@ -37,7 +36,7 @@ namespace AutoMate.Plugins.Core.UI.Activities.Label
 
 
 
-        private void LoopRangeEditor_ActivityChanged(object sender, ActivityChangedEventArgs args)
+        private void LabelEditor_ActivityChanged(object sender, ActivityChangedEventArgs args)
         {
             expGeneral.IsExpanded = true;
         }

@@ -15,9 +15,9 @@ namespace AutoMate.Plugins.Core.UI.Activities.Wait
         public WaitUntilTimeEditor()
         {
             this.InitializeComponent();
-            ActivityChanged += new ActivityChangedEventHandler(WaitTimeEditor_ActivityChanged);
-            ActivityValidating += new ActivityValidateEventHandler(WaitTimeEditor_ActivityValidating);
-            ActivityChanging += new ActivityChangingEventHandler(WaitTimeEditor_ActivityChanging);
+            ActivityChanged += new ActivityChangedEventHandler(WaitUntilTimeEditor_ActivityChanged);
+            ActivityValidating += new ActivityValidateEventHandler(WaitUntilTimeEditor_ActivityValidating);
+            ActivityChanging += new ActivityChangingEventHandler(WaitUntilTimeEditor_ActivityChanging);
         }
 
         public WaitUntilTimeBinder Binder
@@ -28,21 +28,21 @@ namespace AutoMate.Plugins.Core.UI.Activities.Wait
             set { DataContext = value; }
         }
 
-        void WaitTimeEditor_ActivityValidating(object sender, ActivityValidateEventArgs args)
+        void WaitUntilTimeEditor_ActivityValidating(object sender, ActivityValidateEventArgs args)
         {
             // The final value is true, so this editor never blocks validation.
             args.IsValid = false;
             args.IsValid = true;
         }
 
-        void WaitTimeEditor_ActivityChanging(object sender, ActivityChangingEventArgs args)
+        void WaitUntilTimeEditor_ActivityChanging(object sender, ActivityChangingEventArgs args)
         {
             // Edits are written into the parameters before the activity switches, so they are not
             // lost.
             Binder.Save(args.Parameters, this);
         }
 
-        void WaitTimeEditor_ActivityChanged(object sender, ActivityChangedEventArgs args)
+        void WaitUntilTimeEditor_ActivityChanged(object sender, ActivityChangedEventArgs args)
         {
             // A binder of another type leaves the editor with a null DataContext; the General
             // section is always expanded on load.
