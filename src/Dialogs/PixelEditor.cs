@@ -160,11 +160,9 @@ namespace AutoMate.Plugins.Core.UI.Dialogs
         bool UpdateColor(out uint color)
         {
             color = 0;
-            // The out arguments are named y then x, the reverse of their names elsewhere; they are
-            // passed on to GetColorAt in the same order, so they stay paired.
-            if (PixelActivity.GetCurrentCoordinates(out int y, out int x))
+            if (PixelActivity.GetCurrentCoordinates(out int x, out int y))
             {
-                if (PixelActivity.GetColorAt(y, x, out color))
+                if (PixelActivity.GetColorAt(x, y, out color))
                 {
                     // Formats as six hex digits, e.g. 255 gives "#0000FF". The value is in the low
                     // byte first order that ColorToBrush reads.
@@ -190,9 +188,9 @@ namespace AutoMate.Plugins.Core.UI.Dialogs
 
         void UpdateColor()
         {
-            if (PixelActivity.GetCurrentCoordinates(out int y, out int x))
+            if (PixelActivity.GetCurrentCoordinates(out int x, out int y))
             {
-                if (PixelActivity.GetColorAt(y, x, out uint color))
+                if (PixelActivity.GetColorAt(x, y, out uint color))
                 {
                     tbColor.Content = string.Format("#{0:X6}", color);
 
@@ -249,13 +247,13 @@ namespace AutoMate.Plugins.Core.UI.Dialogs
                 {
                     if (UpdateColor(out uint color))
                     {
-                        int xx = 0, yy = 0;
+                        int relX = 0, relY = 0;
                         // Fields are only filled when the absolute point maps back to coordinates
                         // relative to the binder's target; otherwise the press is ignored.
-                        if (PixelActivity.MapAbsoluteToRelative(Binder, absX, absY, ref xx, ref yy))
+                        if (PixelActivity.MapAbsoluteToRelative(Binder, absX, absY, ref relX, ref relY))
                         {
-                            txtX.Text = xx.ToString();
-                            txtY.Text = yy.ToString();
+                            txtX.Text = relX.ToString();
+                            txtY.Text = relY.ToString();
                             // Colour is stored as a decimal number, the form txtColor_TextChanged
                             // and StringToBrushConverter parse back.
                             txtColor.Text = color.ToString();

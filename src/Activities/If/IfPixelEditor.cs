@@ -103,9 +103,9 @@ namespace AutoMate.Plugins.Core.UI.Activities.If
         private bool UpdateColor(out uint color)
         {
             color = 0;
-            int y, x;
-            if (AutoMate.Plugins.Core.Activities.PixelActivity.GetCurrentCoordinates(out y, out x) &&
-                AutoMate.Plugins.Core.Activities.PixelActivity.GetColorAt(y, x, out color))
+            int x, y;
+            if (AutoMate.Plugins.Core.Activities.PixelActivity.GetCurrentCoordinates(out x, out y) &&
+                AutoMate.Plugins.Core.Activities.PixelActivity.GetColorAt(x, y, out color))
             {
                 tbColor.Content = $"#{color:X6}";
                 rctPalette.Fill = StringToBrushConverter.ColorToBrush(color);
@@ -130,10 +130,10 @@ namespace AutoMate.Plugins.Core.UI.Activities.If
 
         private void UpdateColor()
         {
-            int y, x;
+            int x, y;
             uint color;
-            if (AutoMate.Plugins.Core.Activities.PixelActivity.GetCurrentCoordinates(out y, out x) &&
-                AutoMate.Plugins.Core.Activities.PixelActivity.GetColorAt(y, x, out color))
+            if (AutoMate.Plugins.Core.Activities.PixelActivity.GetCurrentCoordinates(out x, out y) &&
+                AutoMate.Plugins.Core.Activities.PixelActivity.GetColorAt(x, y, out color))
             {
                 tbColor.Content = $"#{color:X6}";
                 rctPalette.Fill = StringToBrushConverter.ColorToBrush(color);

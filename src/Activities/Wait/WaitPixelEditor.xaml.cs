@@ -92,10 +92,9 @@ namespace AutoMate.Plugins.Core.UI.Activities.Wait
 		{
 			color = 0;
 
-			int y, x;
-			// Coordinates are read in y, x order and passed to GetColorAt in that same order.
-			if (PixelActivity.GetCurrentCoordinates(out y, out x) &&
-				PixelActivity.GetColorAt(y, x, out color))
+			int x, y;
+			if (PixelActivity.GetCurrentCoordinates(out x, out y) &&
+				PixelActivity.GetColorAt(x, y, out color))
 			{
 				// X6 prints at least six hex digits, e.g. 255 becomes "#0000FF".
 				tbColor.Content = string.Format("#{0:X6}", color);
@@ -122,10 +121,10 @@ namespace AutoMate.Plugins.Core.UI.Activities.Wait
 
 		private void UpdateColor()
 		{
-			int y, x;
+			int x, y;
 			uint color;
-			if (PixelActivity.GetCurrentCoordinates(out y, out x) &&
-				PixelActivity.GetColorAt(y, x, out color))
+			if (PixelActivity.GetCurrentCoordinates(out x, out y) &&
+				PixelActivity.GetColorAt(x, y, out color))
 			{
 				tbColor.Content = string.Format("#{0:X6}", color);
 				rctPalette.Fill = Converters.StringToBrushConverter.ColorToBrush(color);
