@@ -49,7 +49,6 @@ namespace AutoMate.Plugins.Core.UI.Activities.If
 
 		void IfExpressionEditor_ActivityChanged(object sender, ActivityChangedEventArgs args)
 		{
-			IfExpressionBinder i = (IfExpressionBinder)args.Binder;
 			expGeneral.IsExpanded = true;
 		}
 

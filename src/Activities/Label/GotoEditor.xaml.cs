@@ -29,7 +29,6 @@ namespace AutoMate.Plugins.Core.UI.Activities.Label
             // Stays false if the label name is blank, so the jump cannot be saved without a
             // target.
             args.IsValid = false;
-            GotoBinder dc = (GotoBinder)this.DataContext;
             // Only emptiness is checked; the name is not matched against existing labels here.
             if (!Validate(cmbLabelName, !string.IsNullOrWhiteSpace(cmbLabelName.Text), AutoMate.Resources.Plugins.Core.R.SpecifyLabelName)) return;
             args.IsValid = true;

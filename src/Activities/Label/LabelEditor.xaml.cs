@@ -28,7 +28,6 @@ namespace AutoMate.Plugins.Core.UI.Activities.Label
         {
             // Stays false unless a non-blank label name is entered.
             args.IsValid = false;
-            LabelBinder dc = (LabelBinder)this.DataContext;
             // Only emptiness is checked; whitespace-only names are rejected.
             if (!Validate(txtLabelName, !string.IsNullOrWhiteSpace(txtLabelName.Text), AutoMate.Resources.Plugins.Core.R.SpecifyLabelName)) return;
             args.IsValid = true;

@@ -21,7 +21,6 @@ namespace AutoMate.Plugins.Core.UI.Activities.Loop
         {
             // Left false if the expression is blank, which blocks saving the step.
             args.IsValid = false;
-            LoopExpressionBinder dc = (LoopExpressionBinder)this.DataContext;
             // Whitespace-only text counts as empty.
             if (!Validate(txtExpr, !string.IsNullOrWhiteSpace(txtExpr.Text), AutoMate.Resources.Plugins.Core.R.SpecifyValidExpr)) return;
             args.IsValid = true;
@@ -31,8 +30,6 @@ namespace AutoMate.Plugins.Core.UI.Activities.Loop
 
         private void LoopExpressionEditor_ActivityChanged(object sender, ActivityChangedEventArgs args)
         {
-            // The binder is read but not used; only the section is opened.
-            LoopExpressionBinder dc = (LoopExpressionBinder)args.Binder;
             expGeneral.IsExpanded = true;
         }
     }

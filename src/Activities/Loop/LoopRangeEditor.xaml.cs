@@ -45,7 +45,6 @@ namespace AutoMate.Plugins.Core.UI.Activities.Loop
 
         private void LoopRangeEditor_ActivityChanged(object sender, ActivityChangedEventArgs args)
         {
-            LoopRangeBinder dc = (LoopRangeBinder)args.Binder;
             expGeneral.IsExpanded = true;
         }
     }

@@ -23,10 +23,6 @@ namespace AutoMate.Plugins.Core.UI.Activities.Wait
 		private void WaitPointerEditor_ActivityValidating(object sender, ActivityValidateEventArgs args)
 		{
 			// No field is checked here; validation always ends valid.
-			args.IsValid = false;
-
-			WaitPointerBinder binder = (WaitPointerBinder)DataContext;
-
 			args.IsValid = true;
 		}
 

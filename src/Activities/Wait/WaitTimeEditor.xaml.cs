@@ -23,8 +23,6 @@ namespace AutoMate.Plugins.Core.UI.Activities.Wait
 		{
 			args.IsValid = false;
 
-			WaitTimeBinder binder = (WaitTimeBinder)DataContext;
-
 			// Only checks that the delay text is not blank; whether it is a number is not checked
 			// here.
 			if (!Validate(txtWaitUnits, !string.IsNullOrWhiteSpace(txtWaitUnits.Text), R.SpecifyValidDelay))

@@ -30,8 +30,7 @@ namespace AutoMate.Plugins.Core.UI.Activities.Wait
 
         void WaitUntilTimeEditor_ActivityValidating(object sender, ActivityValidateEventArgs args)
         {
-            // The final value is true, so this editor never blocks validation.
-            args.IsValid = false;
+            // This editor never blocks validation.
             args.IsValid = true;
         }
 
