@@ -27,7 +27,7 @@ namespace AutoMate.Plugins.Core.UI.Controls
             {
                 // Removes from the front once per original item, so each removal raises its own
                 // change notification.
-                for (int i = count, ct = 0; ct < i; ct++)
+                for (int ct = 0; ct < count; ct++)
                 {
                     NameValueList.RemoveAt(0);
                 }

@@ -39,11 +39,9 @@ namespace AutoMate.Plugins.Core.UI.Converters
         /// </summary>
         static Icon GetIcon(PointerType pointer)
         {
-            IntPtr errorPtrVal = System.IntPtr.Zero;
-
             IntPtr ptr = LoadCursor(System.IntPtr.Zero, (int)pointer);
 
-            if (ptr == errorPtrVal)
+            if (ptr == IntPtr.Zero)
                 return null;
 
             return Icon.FromHandle(ptr);

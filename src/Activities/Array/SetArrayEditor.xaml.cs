@@ -148,7 +148,6 @@ namespace AutoMate.Plugins.Core.UI.Activities.Array
                 int y = 0;
                 int z = 0;
                 int z1 = 1;
-                Dictionary<string, string> prop = new Dictionary<string, string>();
 
                 // The old rows are copied before Clear so their values can be carried over by
                 // matching Index text.
@@ -188,7 +187,7 @@ namespace AutoMate.Plugins.Core.UI.Activities.Array
                             Setter setter = data.Find(cur => cur.Index == prop1.Index);
                             if (setter == null)
                             {
-                                prop1.Value = string.Format("", new object[0]);
+                                prop1.Value = string.Empty;
                             }
                             else
                             {
@@ -215,7 +214,7 @@ namespace AutoMate.Plugins.Core.UI.Activities.Array
                                 Setter setter = data.Find(cur => cur.Index == prop1.Index);
                                 if (setter == null)
                                 {
-                                    prop1.Value = string.Format("", new object[0]);
+                                    prop1.Value = string.Empty;
                                 }
                                 else
                                 {
@@ -246,7 +245,7 @@ namespace AutoMate.Plugins.Core.UI.Activities.Array
                                     Setter setter = data.Find(cur => cur.Index == prop1.Index);
                                     if (setter == null)
                                     {
-                                        prop1.Value = string.Format("", new object[0]);
+                                        prop1.Value = string.Empty;
                                     }
                                     else
                                     {

@@ -128,7 +128,6 @@ namespace AutoMate.Plugins.Core.UI.Activities.Dataset
                 string _dataset = cmbDatasetName.Text;
 
                 int i = 1; //not needed but can be used for highlighting SetIndex to allow N Number of rows
-                Dictionary<string, string> properties = new Dictionary<string, string>();
 
                 // The old rows are copied before Clear so their values can still be looked up.
                 List<ColumnSetter> data = new List<ColumnSetter>(propertyDataGrid.NameValueList);
@@ -143,11 +142,11 @@ namespace AutoMate.Plugins.Core.UI.Activities.Dataset
                         foreach (var colName in columnNames)
                         {
                             ColumnSetter prop = new ColumnSetter();
-                            prop.ColumnName = string.Format("{0}", colName);
+                            prop.ColumnName = colName;
                             ColumnSetter setter = data.Find(cur => cur.ColumnName == prop.ColumnName);
                             if (setter == null)
                             {
-                                prop.Value = string.Format("", new object[0]);
+                                prop.Value = string.Empty;
                             }
                             else
                             {

@@ -87,8 +87,7 @@ namespace AutoMate.Plugins.Core.UI.Activities.If
                     {
 
                         tbCoords.Content = $"({nx},{ny})";
-                    }), DispatcherPriority.Background,
-                    new object[] {  });
+                    }), DispatcherPriority.Background);
                 return AutoMate.Plugins.Core.Activities.PixelActivity.GetCurrentCoordinates(out x, out y);
             }
             return false;
@@ -123,8 +122,7 @@ namespace AutoMate.Plugins.Core.UI.Activities.If
                 {
 
                     tbCoords.Content = $"({x},{y})";
-                }), DispatcherPriority.Background,
-                new object[] { });
+                }), DispatcherPriority.Background);
             }
         }
 
@@ -181,7 +179,7 @@ namespace AutoMate.Plugins.Core.UI.Activities.If
             {
                 // An exception thrown inside a global hook callback is shown to the user here
                 // rather than passed back up through the hook.
-                MessageBox.Show(ex.Message.ToString());
+                MessageBox.Show(ex.Message);
             }
         }
 
@@ -204,7 +202,7 @@ namespace AutoMate.Plugins.Core.UI.Activities.If
             }
             catch (Exception ex)
             {
-                MessageBox.Show(ex.Message.ToString());
+                MessageBox.Show(ex.Message);
             }
         }
 

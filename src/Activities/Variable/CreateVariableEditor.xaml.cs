@@ -77,9 +77,7 @@ namespace AutoMate.Plugins.Core.UI.Activities.Variable
         /// </summary>
         private void Secure_Checked(object sender, RoutedEventArgs e)
         {
-            bool? state = Secure.IsChecked;
-            bool pass = true;
-            if (state == pass)
+            if (Secure.IsChecked == true)
             {
                 if (!string.IsNullOrEmpty(txtInitialValue.Text) && string.IsNullOrEmpty(txtInitialValueEnc.Text))
                 {

@@ -172,7 +172,7 @@ namespace AutoMate.Plugins.Core.UI.Activities.Wait
 			}
 			catch (Exception err)
 			{
-				MessageBox.Show(err.Message.ToString());
+				MessageBox.Show(err.Message);
 			}
 		}
 
@@ -198,7 +198,7 @@ namespace AutoMate.Plugins.Core.UI.Activities.Wait
 			}
 			catch (Exception err)
 			{
-				MessageBox.Show(err.Message.ToString());
+				MessageBox.Show(err.Message);
 			}
 		}
 
