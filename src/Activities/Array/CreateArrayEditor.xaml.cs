@@ -14,7 +14,7 @@ namespace AutoMate.Plugins.Core.UI.Activities.Array
         /// Holds the array name the activity had when it was loaded, so validation can let an
         /// edited activity keep its own name without tripping the duplicate-name check.
         /// </summary>
-        private string _PVariable = string.Empty;
+        private string _LoadedName = string.Empty;
         /// <summary>
         /// The three handlers are wired once here; ActivityChanged must run before validating,
         /// since it sets the binder and the loaded name.
@@ -84,7 +84,7 @@ namespace AutoMate.Plugins.Core.UI.Activities.Array
             {
                 // A name that matches an existing variable is still accepted when it equals the
                 // name the activity was loaded with, so re-saving an unchanged array passes.
-                if (!_PVariable.Equals(txtArrayName.Text))
+                if (!_LoadedName.Equals(txtArrayName.Text))
                 {
                     if (!Validate(txtArrayName, false, VariableWithnameAlreadyExist))
                         return;
@@ -104,7 +104,7 @@ namespace AutoMate.Plugins.Core.UI.Activities.Array
         {
             Binder = (args.Binder as CreateArrayBinder);
             // Captured once per activity load; later edits to the name box do not change it.
-            _PVariable = Binder.ArrayName;
+            _LoadedName = Binder.ArrayName;
             expGeneral.IsExpanded = true;
         }
     }

@@ -147,16 +147,16 @@ namespace AutoMate.Plugins.Core.UI.Activities.Array
                 int x = 0;
                 int y = 0;
                 int z = 0;
-                int z1 = 1;
+                int firstIndex = 1;
 
                 // The old rows are copied before Clear so their values can be carried over by
                 // matching Index text.
                 List<Setter> data = new List<Setter>(propertyDataGrid.NameValueList);
                 propertyDataGrid.NameValueList.Clear();
-                // z1 is the first index used in every dimension.
+                // The first index used in every dimension.
                 if (Binder.StartIndex)
                 {
-                    z1 = 0;
+                    firstIndex = 0;
                 }
 
                 if (!String.IsNullOrEmpty(_ArrayName))
@@ -175,7 +175,7 @@ namespace AutoMate.Plugins.Core.UI.Activities.Array
                             // number of elements as the one-based range.
                             x--;
                         }
-                        for (int cur1 = z1; cur1 <= x; cur1++)
+                        for (int cur1 = firstIndex; cur1 <= x; cur1++)
                         {
 
                             Setter prop1 = new Setter();
@@ -204,9 +204,9 @@ namespace AutoMate.Plugins.Core.UI.Activities.Array
                             x--;
                             y--;
                         }
-                        for (int cur1 = z1; cur1 <= x; cur1++)
+                        for (int cur1 = firstIndex; cur1 <= x; cur1++)
                         {
-                            for (int cur2 = z1; cur2 <= y; cur2++)
+                            for (int cur2 = firstIndex; cur2 <= y; cur2++)
                             {
 
                                 Setter prop1 = new Setter();
@@ -233,11 +233,11 @@ namespace AutoMate.Plugins.Core.UI.Activities.Array
                             y--;
                             z--;
                         }
-                        for (int cur1 = z1; cur1 <= x; cur1++)
+                        for (int cur1 = firstIndex; cur1 <= x; cur1++)
                         {
-                            for (int cur2 = z1; cur2 <= y; cur2++)
+                            for (int cur2 = firstIndex; cur2 <= y; cur2++)
                             {
-                                for (int cur3 = z1; cur3 <= z; cur3++)
+                                for (int cur3 = firstIndex; cur3 <= z; cur3++)
                                 {
 
                                     Setter prop1 = new Setter();

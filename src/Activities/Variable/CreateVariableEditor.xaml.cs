@@ -16,7 +16,7 @@ namespace AutoMate.Plugins.Core.UI.Activities.Variable
         /// Holds the variable name as loaded from the step, taken from the binder each time a step
         /// is shown.
         /// </summary>
-        string _PVariable = string.Empty;
+        string _LoadedName = string.Empty;
         private List<string> AutoVariables { get; set; }
         private CreateVariableBinder Binder { get { return DataContext as CreateVariableBinder; } set { DataContext = value; } }
         public CreateVariableEditor()
@@ -56,7 +56,7 @@ namespace AutoMate.Plugins.Core.UI.Activities.Variable
         private void Editor_ActivityChanged(object sender, ActivityChangedEventArgs args)
         {
             Binder = args.Binder as CreateVariableBinder;
-            _PVariable = Binder.VariableName;
+            _LoadedName = Binder.VariableName;
             if (Binder.Secure)
             {
                 txtInitialValueEnc.Text = Binder.InitialValue;

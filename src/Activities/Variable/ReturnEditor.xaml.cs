@@ -18,7 +18,7 @@ namespace AutoMate.Plugins.Core.UI.Activities.Variable
         private List<string> AutoVariables { get; set; }
         private List<string> Array { get; set; }
         private List<string> DataSets { get; set; }
-        private List<string> ulist { get; set; }
+        private List<string> AllNames { get; set; }
         private ReturnBinder Binder { get { return DataContext as ReturnBinder; } set { DataContext = value; } }
         public ReturnEditor()
         {
@@ -65,15 +65,15 @@ namespace AutoMate.Plugins.Core.UI.Activities.Variable
         }
 
         /// <summary>
-        /// Each source is read in its own try so a failing one does not stop the rest. ulist keeps
-        /// the last union that worked, e.g. if datasets fail, it holds variables plus arrays.
+        /// Each source is read in its own try so a failing one does not stop the rest. AllNames
+        /// keeps the last union that worked, e.g. if datasets fail, it holds variables plus arrays.
         /// </summary>
         private void ReloadDataList()
         {
             try
             {
                 AutoVariables = new List<string>(AutoMateVariables);
-                ulist = AutoVariables;
+                AllNames = AutoVariables;
             }
             catch
             {
@@ -83,7 +83,7 @@ namespace AutoMate.Plugins.Core.UI.Activities.Variable
                 Array = new List<string>(Arrays);
                 // Union also drops duplicates, so a name that is both a variable and an array
                 // shows once.
-                ulist = AutoVariables.Union(Array).ToList();
+                AllNames = AutoVariables.Union(Array).ToList();
             }
             catch
             {
@@ -91,7 +91,7 @@ namespace AutoMate.Plugins.Core.UI.Activities.Variable
             try
             {
                 DataSets = new List<string>(Datasets);
-                ulist = AutoVariables.Union(Array).Union(DataSets).ToList();
+                AllNames = AutoVariables.Union(Array).Union(DataSets).ToList();
             }
             catch
             {
@@ -100,9 +100,9 @@ namespace AutoMate.Plugins.Core.UI.Activities.Variable
             {
                 // Sorting and refilling come last so the list only changes after every source has
                 // been read.
-                ulist.Sort();
+                AllNames.Sort();
                 _Content.Clear();
-                foreach (string var in ulist) _Content.Add(var);
+                foreach (string name in AllNames) _Content.Add(name);
             }
             catch
             {
