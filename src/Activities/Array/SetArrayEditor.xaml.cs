@@ -153,7 +153,6 @@ namespace AutoMate.Plugins.Core.UI.Activities.Array
                 // matching Index text.
                 List<Setter> data = new List<Setter>(propertyDataGrid.NameValueList);
                 propertyDataGrid.NameValueList.Clear();
-                // The first index used in every dimension.
                 if (Binder.StartIndex)
                 {
                     firstIndex = 0;
